@@ -132,7 +132,7 @@ namespace MGRC
                         this.comment.Text = ev.Comments;
                         // File has the form "FILE_nnn.EXT", so the number starts at index 5 and
                         // the extension at index 9; "FILE_007.MP4" gives "007" and "MP4".
-                        this.videoNumber.Text = ev.File.Length >= 7 ? ev.File.Substring(5, 3) : "";
+                        this.videoNumber.Text = ev.File.Length >= 8 ? ev.File.Substring(5, 3) : "";
                         this.videoNumber.SelectedIndex = this.videoNumber.Items.IndexOf(this.videoNumber.Text);
                         this.videoExtension.Text = ev.File.Length >= 9 ? ev.File.Substring(9) : "";
                         this.videoExtension.SelectedIndex = this.videoExtension.Items.IndexOf(this.videoExtension.Text);
