@@ -25,9 +25,9 @@ namespace MGRC
         private Location _location = new Location(0, 0);
 
         /// <summary>
-        /// The list of Strings.
+        /// The video numbers, '001' to '200'.
         /// </summary>
-        private List<string> _stringList = new List<string>();
+        private List<string> _videoNumbers = new List<string>();
 
         /// <summary>
         /// The files extensions list.
@@ -70,15 +70,15 @@ namespace MGRC
             // Add Kilometer.
             this.customEditableMap.DistanceUnit = DistanceUnit.Kilometer;
 
-            // Fill the List with Strings '001' to '200'.
+            // Fill the video numbers '001' to '200'.
             for (int i = 1; i <= 200; i++)
             {
                 // The "D3" format pads the number to three digits, e.g. 7 becomes "007", matching
                 // the three characters read back from File.
-                this._stringList.Add(i.ToString("D3"));
+                this._videoNumbers.Add(i.ToString("D3"));
             }
 
-            this.videoNumber.ItemsSource = this._stringList;
+            this.videoNumber.ItemsSource = this._videoNumbers;
             this.videoNumber.SelectedIndex = 0;
             this.videoExtension.ItemsSource = this._extensions;
             this.videoExtension.SelectedIndex = 0;
