@@ -85,7 +85,7 @@ namespace MGRC
                 Text = id,
                 HorizontalAlignment = HorizontalAlignment.Left,
                 VerticalAlignment = VerticalAlignment.Center,
-                Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 255, 255, 255)),
+                Background = new SolidColorBrush(Colors.White),
             });
             MapLayer.SetLocation(panel, location);
             // The hot spot is in pixels, so the point at 10, 35 of the pin panel sits on the
