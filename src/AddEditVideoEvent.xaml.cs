@@ -10,7 +10,7 @@ namespace MGRC
     using static System.Enum;
 
     /// <summary>
-    /// AddEditEvent Class.
+    /// AddEditVideoEvent Class.
     /// </summary>
     public partial class AddEditVideoEvent : Window
     {
@@ -243,7 +243,7 @@ namespace MGRC
         }
 
         /// <summary>
-        /// Handles the DirectionCombox SelectionChanged event.
+        /// Handles the DirectionCombobox SelectionChanged event.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The SelectionChangedEventArgs.</param>
@@ -266,7 +266,7 @@ namespace MGRC
         /// <summary>
         /// CommandCombobox SelectionChanged event handler.
         /// </summary>
-        /// <param name="sender">The sneder object.</param>
+        /// <param name="sender">The sender object.</param>
         /// <param name="e">The SelectionChangedEventArgs.</param>
         private void CommandCombobox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -311,7 +311,7 @@ namespace MGRC
         /// <summary>
         /// Distance ValueChanged event handler.
         /// </summary>
-        /// <param name="sender">The ojbect sender.</param>
+        /// <param name="sender">The sender object.</param>
         /// <param name="e">The RadRangeBaseValueChangedEventArgs.</param>
         private void Distance_ValueChanged(object sender, Telerik.Windows.Controls.RadRangeBaseValueChangedEventArgs e)
         {
